@@ -15,8 +15,6 @@ class FlashDisk {
         try {
             ManagementObjectCollection q1 = new ManagementObjectSearcher("SELECT Caption, DeviceID, Size" + " FROM Win32_DiskDrive" + " WHERE InterfaceType='USB'").Get();
 
-            // Sized for every USB drive, so entries beyond driveCnt stay null when drives without
-            // a volume are skipped; callers must stop at the first null.
             driveList = new DriveItem[q1.Count];
 
             foreach (ManagementObject o1 in q1) {
@@ -26,11 +24,10 @@ class FlashDisk {
                           ("ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + o1["DeviceID"] + "'} WHERE AssocClass = Win32_DiskDriveToDiskPartition").Get()) {
                     foreach (ManagementObject o3 in new ManagementObjectSearcher
                               ("ASSOCIATORS OF {Win32_DiskPartition.DeviceID='" + o2["DeviceID"] + "'} WHERE AssocClass = Win32_LogicalDiskToPartition").Get()) {
-                        // The break leaves only the volume loop, so the partition loop keeps going
-                        // and a later partition with a volume replaces this letter.
                         partLetter = o3["Caption"].ToString();
                         break;
                     }
+                    if (partLetter != "") break;
                 }
                                
                 if (partLetter != "") {
@@ -41,6 +38,7 @@ class FlashDisk {
                     driveCnt++;
                 }
             }
+            Array.Resize(ref driveList, driveCnt);
         } catch (Exception ex) {
             MessageBox.Show("Chyba při čtení seznamu médií: " + ex.Message);
         }
