@@ -13,18 +13,18 @@ class FlashDisk {
         DriveItem[] driveList = null;
         int driveCnt = 0;
         try {
-            ManagementObjectCollection q1 = new ManagementObjectSearcher("SELECT Caption, DeviceID, Size" + " FROM Win32_DiskDrive" + " WHERE InterfaceType='USB'").Get();
+            ManagementObjectCollection disks = new ManagementObjectSearcher("SELECT Caption, DeviceID, Size" + " FROM Win32_DiskDrive" + " WHERE InterfaceType='USB'").Get();
 
-            driveList = new DriveItem[q1.Count];
+            driveList = new DriveItem[disks.Count];
 
-            foreach (ManagementObject o1 in q1) {
+            foreach (ManagementObject disk in disks) {
                 string partLetter = "";
 
-                foreach (ManagementObject o2 in new ManagementObjectSearcher
-                          ("ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + o1["DeviceID"] + "'} WHERE AssocClass = Win32_DiskDriveToDiskPartition").Get()) {
-                    foreach (ManagementObject o3 in new ManagementObjectSearcher
-                              ("ASSOCIATORS OF {Win32_DiskPartition.DeviceID='" + o2["DeviceID"] + "'} WHERE AssocClass = Win32_LogicalDiskToPartition").Get()) {
-                        partLetter = o3["Caption"].ToString();
+                foreach (ManagementObject partition in new ManagementObjectSearcher
+                          ("ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + disk["DeviceID"] + "'} WHERE AssocClass = Win32_DiskDriveToDiskPartition").Get()) {
+                    foreach (ManagementObject volume in new ManagementObjectSearcher
+                              ("ASSOCIATORS OF {Win32_DiskPartition.DeviceID='" + partition["DeviceID"] + "'} WHERE AssocClass = Win32_LogicalDiskToPartition").Get()) {
+                        partLetter = volume["Caption"].ToString();
                         break;
                     }
                     if (partLetter != "") break;
@@ -32,9 +32,9 @@ class FlashDisk {
                                
                 if (partLetter != "") {
                     driveList[driveCnt] = new DriveItem();
-                    driveList[driveCnt].deviceID = o1["DeviceID"].ToString();
+                    driveList[driveCnt].deviceID = disk["DeviceID"].ToString();
                     driveList[driveCnt].caption = partLetter;
-                    driveList[driveCnt].size = (UInt64)o1["Size"];
+                    driveList[driveCnt].size = (UInt64)disk["Size"];
                     driveCnt++;
                 }
             }
